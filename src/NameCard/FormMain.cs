@@ -590,6 +590,7 @@ namespace NameCard
         private void _tsmUndo_Click(object sender, EventArgs e)
         {
             _card.PopFromUndoList();
+            EnableEditMenus(_card.SelectionStatus);
         }
 
         private void _tsmEditCard_Click(object sender, EventArgs e)

@@ -1,0 +1,90 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using NameCard;
+using Xunit;
+
+public class CardTests
+{
+    [Fact]
+    public void StartShowsMainWindowWithOnlyFileDisplayAndHelpUsable()
+    {
+        using (FormMain f = Ui.Main(newCard: false))
+        {
+            Assert.Equal("名刺エディタ", f.Text);
+            Assert.True(Ui.Enabled(f, "_tsmFile") && Ui.Enabled(f, "_tsmDisplay") && Ui.Enabled(f, "_tsmHelp"));
+            Assert.False(Ui.Enabled(f, "_tsmEdit") || Ui.Enabled(f, "_tsmLayout") || Ui.Enabled(f, "_tsmPrint"));
+            Assert.False(Ui.Enabled(f, "_tsmSave"));
+            Assert.Null(Ui.Card(f));
+        }
+    }
+
+    [Fact]
+    public void NewCardIsWhite91By55AndEnablesEditing()
+    {
+        using (FormMain f = Ui.Main())
+        {
+            Assert.Equal(new SizeF(91f, 55f), Ui.Card(f).Sizemm);
+            Assert.Equal(Color.White.ToArgb(), Ui.Card(f).Color.ToArgb());
+            Assert.True(Ui.Enabled(f, "_tsmEdit") && Ui.Enabled(f, "_tsmLayout") && Ui.Enabled(f, "_tsmPrint"));
+            Assert.False(Ui.Enabled(f, "_tsmUndo") || Ui.Enabled(f, "_tsmSelectAll"));
+        }
+    }
+
+    [Fact]
+    public void CardAppearanceChangesSizeAndColourAndUndoBringsThemBack()
+    {
+        using (FormMain f = Ui.Main())
+        {
+            int[] custom = { 0x00FF00 };
+            SizeF shown = SizeF.Empty;
+            Ui.Answer(() => Ui.Click(f, "_tsmEditCard"), Ui.Ok<FormEditCard>(d =>
+            {
+                shown = d.Sizemm;
+                Ui.Get<TextBox>(d, "_txtWidth").Text = "100";
+                Ui.Get<TextBox>(d, "_txtHeight").Text = "60";
+                d.Color = Color.LightBlue;
+                d.CustomColors = custom;
+            }));
+            Assert.Equal(new SizeF(91f, 55f), shown);
+            Assert.Equal(new SizeF(100f, 60f), Ui.Card(f).Sizemm);
+            Assert.Equal(Color.LightBlue, Ui.Card(f).Color);
+            Assert.Same(custom, Ui.Card(f).CustomColors);
+            using (Bitmap b = new Bitmap(f.ClientSize.Width, f.ClientSize.Height))
+            {
+                f.DrawToBitmap(b, new Rectangle(Point.Empty, b.Size));
+                Assert.Equal(Color.LightBlue.ToArgb(), b.GetPixel(10, 200).ToArgb());
+            }
+
+            Ui.Click(f, "_tsmUndo");
+            Ui.Click(f, "_tsmUndo");
+            Assert.Equal(new SizeF(91f, 55f), Ui.Card(f).Sizemm);
+            Assert.Equal(Color.White, Ui.Card(f).Color);
+            Assert.False(Ui.Enabled(f, "_tsmUndo"));
+        }
+    }
+
+    [Theory]
+    [InlineData("0", "55")]
+    [InlineData("abc", "55")]
+    [InlineData("91", "0.05")]
+    [InlineData("91", "")]
+    public void CardAppearanceRefusesBadSize(string width, string height)
+    {
+        using (FormMain f = Ui.Main())
+        {
+            List<string> messages = new List<string>();
+            Ui.Answer(() => Ui.Click(f, "_tsmEditCard"),
+                Ui.Ok<FormEditCard>(d =>
+                {
+                    Ui.Get<TextBox>(d, "_txtWidth").Text = width;
+                    Ui.Get<TextBox>(d, "_txtHeight").Text = height;
+                }),
+                Ui.Message(messages),
+                d => d.DialogResult = DialogResult.Cancel);
+            Assert.Single(messages);
+            Assert.Equal(new SizeF(91f, 55f), Ui.Card(f).Sizemm);
+            Assert.False(Ui.Enabled(f, "_tsmUndo"));
+        }
+    }
+}
