@@ -87,4 +87,18 @@ public class CardTests
             Assert.False(Ui.Enabled(f, "_tsmUndo"));
         }
     }
+
+    [Fact]
+    public void AboutShowsVersionExecutableAndRuntime()
+    {
+        using (FormMain f = Ui.Main(newCard: false))
+        {
+            List<string> messages = new List<string>();
+            Ui.Answer(() => Ui.Click(f, "_tsmAbout"), Ui.Message(messages));
+            string text = Assert.Single(messages);
+            Assert.Contains("Assembly version : " + typeof(FormMain).Assembly.GetName().Version, text);
+            Assert.Contains(Application.ExecutablePath, text);
+            Assert.Contains(System.Environment.Version.ToString(), text);
+        }
+    }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
@@ -825,7 +826,7 @@ namespace NameCard
                 _sheetlayout.IntervalHmm = dlg.IntervalH;
                 _sheetlayout.IntervalVmm = dlg.IntervalV;
             }
-            _prtDocument.DefaultPageSettings.PaperSize = _sheetlayout.Size;
+            _prtDocument.DefaultPageSettings.PaperSize = _prtDocument.PrinterSettings.PaperSizes.Cast<PaperSize>().FirstOrDefault(p => p.Kind == _sheetlayout.Size.Kind || p.PaperName == _sheetlayout.Size.Kind.ToString()) ?? _sheetlayout.Size;
             using (PrintDialog dlg = new PrintDialog())
             {
                 dlg.UseEXDialog = true;
