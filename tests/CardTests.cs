@@ -38,18 +38,25 @@ public class CardTests
         {
             int[] custom = { 0x00FF00 };
             SizeF shown = SizeF.Empty;
-            Ui.Answer(() => Ui.Click(f, "_tsmEditCard"), Ui.Ok<FormEditCard>(d =>
-            {
-                shown = d.Sizemm;
-                Ui.Get<TextBox>(d, "_txtWidth").Text = "100";
-                Ui.Get<TextBox>(d, "_txtHeight").Text = "60";
-                d.Color = Color.LightBlue;
-                d.CustomColors = custom;
-            }));
+            Ui.Answer(() => Ui.Click(f, "_tsmEditCard"),
+                Ui.Ok<FormEditCard>(d =>
+                {
+                    shown = d.Sizemm;
+                    Ui.Get<TextBox>(d, "_txtWidth").Text = "100";
+                    Ui.Get<TextBox>(d, "_txtHeight").Text = "60";
+                    Ui.Click(d, "_btnColor");
+                }),
+                d =>
+                {
+                    ColorDialog cd = Ui.Get<ColorDialog>(d, "owner");
+                    cd.Color = Color.LightBlue;
+                    cd.CustomColors = custom;
+                    Ui.Click(cd, "okButton");
+                });
             Assert.Equal(new SizeF(91f, 55f), shown);
             Assert.Equal(new SizeF(100f, 60f), Ui.Card(f).Sizemm);
             Assert.Equal(Color.LightBlue, Ui.Card(f).Color);
-            Assert.Same(custom, Ui.Card(f).CustomColors);
+            Assert.Equal(0x00FF00, Ui.Card(f).CustomColors[0]);
             using (Bitmap b = new Bitmap(f.ClientSize.Width, f.ClientSize.Height))
             {
                 f.DrawToBitmap(b, new Rectangle(Point.Empty, b.Size));
@@ -65,24 +72,20 @@ public class CardTests
     }
 
     [Theory]
-    [InlineData("0", "55")]
-    [InlineData("abc", "55")]
-    [InlineData("91", "0.05")]
-    [InlineData("91", "")]
-    public void CardAppearanceRefusesBadSize(string width, string height)
+    [InlineData("0", "55", "サイズ幅の値は0.1mm以上にして下さい。")]
+    [InlineData("abc", "55", "サイズ幅の値が読み取れません。")]
+    [InlineData("91", "0.05", "サイズ高さの値は0.1mm以上にして下さい。")]
+    [InlineData("91", "", "サイズ高さの値が読み取れません。")]
+    public void CardAppearanceRefusesBadSize(string width, string height, string message)
     {
         using (FormMain f = Ui.Main())
         {
-            List<string> messages = new List<string>();
-            Ui.Answer(() => Ui.Click(f, "_tsmEditCard"),
-                Ui.Ok<FormEditCard>(d =>
-                {
-                    Ui.Get<TextBox>(d, "_txtWidth").Text = width;
-                    Ui.Get<TextBox>(d, "_txtHeight").Text = height;
-                }),
-                Ui.Message(messages),
-                d => d.DialogResult = DialogResult.Cancel);
-            Assert.Single(messages);
+            List<string> messages = Ui.Refusal<FormEditCard>(() => Ui.Click(f, "_tsmEditCard"), d =>
+            {
+                Ui.Get<TextBox>(d, "_txtWidth").Text = width;
+                Ui.Get<TextBox>(d, "_txtHeight").Text = height;
+            });
+            Assert.Equal(new[] { message }, messages);
             Assert.Equal(new SizeF(91f, 55f), Ui.Card(f).Sizemm);
             Assert.False(Ui.Enabled(f, "_tsmUndo"));
         }

@@ -80,15 +80,11 @@ public class CharsTests
     {
         using (FormMain f = Ui.Main())
         {
-            List<string> messages = new List<string>();
-            Ui.Answer(() => Ui.Click(f, "_tsmInsertCharacters"),
-                Ui.Ok<FormEditChars>(d =>
-                {
-                    d.CharsText = text;
-                    Ui.Get<TextBox>(d, "_txtFontSize").Text = size;
-                }),
-                Ui.Message(messages),
-                d => d.DialogResult = DialogResult.Cancel);
+            List<string> messages = Ui.Refusal<FormEditChars>(() => Ui.Click(f, "_tsmInsertCharacters"), d =>
+            {
+                d.CharsText = text;
+                Ui.Get<TextBox>(d, "_txtFontSize").Text = size;
+            });
             Assert.Equal(new[] { message }, messages);
             Assert.Equal(GISelectionStatus.NoItemFirstOfAll, Ui.Card(f).SelectionStatus);
         }

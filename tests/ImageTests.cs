@@ -94,16 +94,12 @@ public class ImageTests
     {
         using (FormMain f = Ui.Main())
         {
-            List<string> messages = new List<string>();
-            Ui.Answer(() => Ui.Click(f, "_tsmInsertImage"),
-                Ui.Ok<FormEditImage>(d =>
-                {
-                    if (image) d.Image = new Bitmap(4, 4);
-                    Ui.Get<TextBox>(d, "_txtWidth").Text = width;
-                    Ui.Get<TextBox>(d, "_txtHeight").Text = "1";
-                }),
-                Ui.Message(messages),
-                d => d.DialogResult = DialogResult.Cancel);
+            List<string> messages = Ui.Refusal<FormEditImage>(() => Ui.Click(f, "_tsmInsertImage"), d =>
+            {
+                if (image) d.Image = new Bitmap(4, 4);
+                Ui.Get<TextBox>(d, "_txtWidth").Text = width;
+                Ui.Get<TextBox>(d, "_txtHeight").Text = "1";
+            });
             Assert.Equal(new[] { message }, messages);
             Assert.Equal(GISelectionStatus.NoItemFirstOfAll, Ui.Card(f).SelectionStatus);
         }

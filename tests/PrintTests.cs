@@ -109,11 +109,7 @@ public class PrintTests
     {
         using (FormMain f = Ui.Main())
         {
-            List<string> messages = new List<string>();
-            Ui.Answer(() => Ui.Click(f, "_tsmPrintASheet"),
-                Ui.Ok<FormEditSheet>(d => Ui.Get<TextBox>(d, box).Text = text),
-                Ui.Message(messages),
-                d => d.DialogResult = DialogResult.Cancel);
+            List<string> messages = Ui.Refusal<FormEditSheet>(() => Ui.Click(f, "_tsmPrintASheet"), d => Ui.Get<TextBox>(d, box).Text = text);
             Assert.Equal(new[] { message }, messages);
             Assert.Equal(2, Ui.Get<SheetLayout>(f, "_sheetlayout").M);
         }

@@ -87,6 +87,14 @@ static class Ui
         return f => { fill(Assert.IsType<T>(f)); Click(f, "_btnOk"); };
     }
 
+    /// <summary>Fills the dialog that action opens and presses OK; the messages it refuses with, then it is cancelled.</summary>
+    public static List<string> Refusal<T>(Action action, Action<T> fill) where T : Form
+    {
+        List<string> messages = new List<string>();
+        Answer(action, Ok(fill), Message(messages), d => d.DialogResult = DialogResult.Cancel);
+        return messages;
+    }
+
     /// <summary>Answers a MessageBox with the given button, noting its text.</summary>
     public static Action<Form> Message(List<string> log, DialogResult result = DialogResult.OK)
     {
