@@ -7,14 +7,6 @@ using Xunit;
 
 public class FileTests
 {
-    static string Folder(string name)
-    {
-        string dir = Path.Combine(Path.GetTempPath(), "namecard-tests", name);
-        if (Directory.Exists(dir)) Directory.Delete(dir, true);
-        Directory.CreateDirectory(dir);
-        return dir;
-    }
-
     /// <summary>A card with characters and a picture, saved through 名前を付けて保存.</summary>
     static string SavedCard(string dir)
     {
@@ -45,7 +37,7 @@ public class FileTests
     [Fact]
     public void OpenReadsSavedCardAndRemembersItsFolderAfterRestart()
     {
-        string dir = Folder("open");
+        string dir = Ui.Folder("open");
         string path = SavedCard(dir);
         using (FormMain f = Ui.Main(newCard: false))
         {
@@ -70,7 +62,7 @@ public class FileTests
     [Fact]
     public void SaveOverwritesWithoutAskingAndClearsUndo()
     {
-        string path = SavedCard(Folder("save"));
+        string path = SavedCard(Ui.Folder("save"));
         using (FormMain f = Ui.Main(newCard: false))
         {
             Ui.Call(f, "FileOpen", path);
@@ -90,7 +82,7 @@ public class FileTests
     [Fact]
     public void OpeningAFileThatIsNotACardLeavesNoCardOpen()
     {
-        string path = Path.Combine(Folder("bad"), "bad.nmc");
+        string path = Path.Combine(Ui.Folder("bad"), "bad.nmc");
         File.WriteAllText(path, "not a card at all");
         using (FormMain f = Ui.Main())
         {
@@ -105,7 +97,7 @@ public class FileTests
     [Fact]
     public void DroppingOneCardFileOpensItAndOtherDropsAreRefused()
     {
-        string dir = Folder("drop");
+        string dir = Ui.Folder("drop");
         string path = SavedCard(dir);
         string other = Path.Combine(dir, "card.txt");
         File.WriteAllText(other, "");

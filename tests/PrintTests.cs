@@ -118,10 +118,8 @@ public class PrintTests
     [Fact]
     public void SavedSheetLayoutIsReadBack()
     {
-        string dir = Path.Combine(Path.GetTempPath(), "namecard-tests", "layout");
-        Directory.CreateDirectory(dir);
+        string dir = Ui.Folder("layout");
         string path = Path.Combine(dir, "layout.sly");
-        File.Delete(path);
         using (FormMain f = Ui.Main())
         {
             Ui.Answer(() => Ui.Click(f, "_tsmPrintASheet"),

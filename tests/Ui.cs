@@ -28,6 +28,15 @@ static class Ui
         return o.GetType().GetMethod(method, Any).Invoke(o, args);
     }
 
+    /// <summary>A new empty folder for a test's files.</summary>
+    public static string Folder(string name)
+    {
+        string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "namecard-tests", name);
+        if (System.IO.Directory.Exists(dir)) System.IO.Directory.Delete(dir, true);
+        System.IO.Directory.CreateDirectory(dir);
+        return dir;
+    }
+
     /// <summary>The main window as Program makes it.</summary>
     public static FormMain Main(bool newCard = true)
     {
