@@ -76,7 +76,8 @@ public class CharsTests
     [InlineData("", "9", "文字列の長さがゼロです。")]
     [InlineData("abc", "1.5", "フォントサイズの値は2pt以上にして下さい。")]
     [InlineData("abc", "145", "フォントサイズの値は144pt以下にして下さい。")]
-    public void CharactersDialogRefusesEmptyTextAndSizeOutside2To144(string text, string size, string message)
+    [InlineData("abc", "", "フォントサイズの値が読み取れません。")]
+    public void CharactersDialogRefusesEmptyTextAndUnreadableOrOutOfRangeSize(string text, string size, string message)
     {
         using (FormMain f = Ui.Main())
         {
@@ -84,6 +85,7 @@ public class CharsTests
             {
                 d.CharsText = text;
                 Ui.Get<TextBox>(d, "_txtFontSize").Text = size;
+                Ui.Get<CheckBox>(d, "_chkFontBold").Checked = true;
             });
             Assert.Equal(new[] { message }, messages);
             Assert.Equal(GISelectionStatus.NoItemFirstOfAll, Ui.Card(f).SelectionStatus);

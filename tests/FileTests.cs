@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using NameCard;
 using Xunit;
@@ -35,13 +36,16 @@ public class FileTests
     }
 
     [Fact]
-    public void OpenReadsSavedCardAndRemembersItsFolderAfterRestart()
+    public void OpenReadsSavedCardInPlaceOfTheEditedOneAndRemembersItsFolderAfterRestart()
     {
         string dir = Ui.Folder("open");
         string path = SavedCard(dir);
-        using (FormMain f = Ui.Main(newCard: false))
+        using (FormMain f = Ui.Main())
         {
-            Ui.Answer(() => Ui.Click(f, "_tsmOpen"), Ui.File(path));
+            Ui.AddImage(f, 0f, 0f, 5f, 5f);
+            Editor card = Ui.Card(f);
+            Ui.Answer(() => Ui.Click(f, "_tsmOpen"), Ui.File(path), Ui.Message(new List<string>()));
+            Assert.True(Ui.Get<bool>(card, "_disposed"));
             AssertSameItems(f);
             Assert.True(Ui.Enabled(f, "_tsmEdit") && Ui.Enabled(f, "_tsmSave"));
             f.Close();
@@ -80,14 +84,32 @@ public class FileTests
     }
 
     [Fact]
+    public void SaveAsThatCannotWriteSaysSoAndKeepsTheCardUnsaved()
+    {
+        string path = Path.Combine(Ui.Folder("held"), "card.nmc");
+        using (FileStream held = File.Open(path, FileMode.Create, FileAccess.ReadWrite, FileShare.None))
+        using (FormMain f = Ui.Main())
+        {
+            Ui.AddImage(f, 0f, 0f, 5f, 5f);
+            List<string> messages = new List<string>();
+            Ui.Answer(() => Ui.Click(f, "_tsmSaveAs"), Ui.File(path), Ui.Message(messages), Ui.Message(messages));
+            Assert.StartsWith("ファイルに保存できません。", messages[1]);
+            Assert.True(Ui.Enabled(f, "_tsmUndo"));
+        }
+    }
+
+    [Fact]
     public void OpeningAFileThatIsNotACardLeavesNoCardOpen()
     {
         string path = Path.Combine(Ui.Folder("bad"), "bad.nmc");
         File.WriteAllText(path, "not a card at all");
+        string layout = Path.ChangeExtension(path, ".sly");
+        using (FileStream s = File.Create(layout)) new BinaryFormatter().Serialize(s, new SheetLayout());
+        foreach (string file in new[] { path, layout })
         using (FormMain f = Ui.Main())
         {
             List<string> messages = new List<string>();
-            Ui.Answer(() => Ui.Call(f, "FileOpen", path), Ui.Message(messages));
+            Ui.Answer(() => Ui.Call(f, "FileOpen", file), Ui.Message(messages));
             Assert.StartsWith("名刺データではありません。", Assert.Single(messages));
             Assert.Null(Ui.Card(f));
             Assert.False(Ui.Enabled(f, "_tsmEdit") || Ui.Enabled(f, "_tsmSave"));
@@ -95,13 +117,13 @@ public class FileTests
     }
 
     [Fact]
-    public void DroppingOneCardFileOpensItAndOtherDropsAreRefused()
+    public void DroppingOneCardFileOpensItAfterAskingAndOtherDropsAreRefused()
     {
         string dir = Ui.Folder("drop");
         string path = SavedCard(dir);
         string other = Path.Combine(dir, "card.txt");
         File.WriteAllText(other, "");
-        using (FormMain f = Ui.Main(newCard: false))
+        using (FormMain f = Ui.Main())
         {
             DragDropEffects Over(params string[] files)
             {
@@ -114,22 +136,38 @@ public class FileTests
             Assert.Equal(DragDropEffects.None, Over(other));
             Assert.Equal(DragDropEffects.Link, Over(path));
 
-            Ui.Call(f, "OnDragDrop", new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { path }), 0, 0, 0, DragDropEffects.All, DragDropEffects.Link));
+            Ui.AddImage(f, 0f, 0f, 5f, 5f);
+            Editor card = Ui.Card(f);
+            List<string> messages = new List<string>();
+            foreach (DialogResult answer in new[] { DialogResult.Cancel, DialogResult.OK })
+            {
+                Ui.Answer(() => Ui.Call(f, "OnDragDrop", new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { path }), 0, 0, 0, DragDropEffects.All, DragDropEffects.Link)),
+                    Ui.Message(messages, answer));
+                Assert.Equal(answer == DialogResult.OK, Ui.Get<bool>(card, "_disposed"));
+            }
+            Assert.Equal(2, messages.Count);
             AssertSameItems(f);
         }
     }
 
     [Fact]
-    public void QuitWithUnsavedChangesAsksAndCancelKeepsTheWindow()
+    public void NewOrQuitWithUnsavedChangesAsksAndCancelKeepsTheCard()
     {
         using (FormMain f = Ui.Main())
         {
             Ui.AddImage(f, 0f, 0f, 5f, 5f);
+            Editor card = Ui.Card(f);
             List<string> messages = new List<string>();
+            Ui.Answer(() => Ui.Click(f, "_tsmNew"), Ui.Message(messages, DialogResult.Cancel));
             Ui.Answer(() => Ui.Click(f, "_tsmQuit"), Ui.Message(messages, DialogResult.Cancel));
-            Assert.Equal(new[] { "作業中のデータがあります。破棄しますか？" }, messages);
+            Assert.Equal(new[] { "作業中のデータがあります。破棄しますか？", "作業中のデータがあります。破棄しますか？" }, messages);
             Assert.True(f.Visible);
+            Assert.Same(card, Ui.Card(f));
 
+            Ui.Answer(() => Ui.Click(f, "_tsmNew"), Ui.Message(messages, DialogResult.OK));
+            Assert.True(Ui.Get<bool>(card, "_disposed"));
+            Assert.Equal(GISelectionStatus.NoItemFirstOfAll, Ui.Card(f).SelectionStatus);
+            Ui.AddImage(f, 0f, 0f, 5f, 5f);
             Ui.Answer(() => Ui.Click(f, "_tsmQuit"), Ui.Message(messages, DialogResult.OK));
             Assert.True(f.IsDisposed);
         }

@@ -116,7 +116,7 @@ public class PrintTests
     }
 
     [Fact]
-    public void SavedSheetLayoutIsReadBack()
+    public void SavedSheetLayoutIsReadBackKeepingTheCardAndOnlyFromALayoutFile()
     {
         string dir = Ui.Folder("layout");
         string path = Path.Combine(dir, "layout.sly");
@@ -126,10 +126,12 @@ public class PrintTests
                 Ui.Ok<FormEditSheet>(d => { d.Size = PaperKind.Letter; d.M = 3; d.N = 4; d.MarginTop = 7.5f; d.IntervalH = 60f; }),
                 d => d.DialogResult = DialogResult.Cancel);
             Ui.Answer(() => Ui.Click(f, "_tsmSheetLayoutSave"), Ui.File(path));
+            Ui.Card(f).SaveAs(new FileInfo(Path.Combine(dir, "card.nmc")));
             f.Close();
         }
         using (FormMain f = Ui.Main())
         {
+            Ui.AddImage(f, 0f, 0f, 5f, 5f);
             string initial = null;
             Ui.Answer(() => Ui.Click(f, "_tsmSheetLayoutOpen"), d =>
             {
@@ -141,6 +143,13 @@ public class PrintTests
             Assert.Equal(PaperKind.Letter, layout.Size.Kind);
             Assert.Equal(new float[] { 3, 4, 14f, 7.5f, 60f, 55f }, new[] { layout.M, layout.N, layout.MarginLeftmm, layout.MarginTopmm, layout.IntervalHmm, layout.IntervalVmm });
             Assert.Equal(path, layout.File.FullName);
+            Assert.True(Ui.Enabled(f, "_tsmUndo"));
+
+            List<string> messages = new List<string>();
+            Ui.Answer(() => Ui.Click(f, "_tsmSheetLayoutOpen"), Ui.File(Path.Combine(dir, "card.nmc")), Ui.Message(messages));
+            Assert.StartsWith("用紙レイアウトデータではありません。", Assert.Single(messages));
+            Assert.Same(layout, Ui.Get<SheetLayout>(f, "_sheetlayout"));
+            Assert.Equal(GISelectionStatus.OneBitmapImage, Ui.Card(f).SelectionStatus);
         }
     }
 }

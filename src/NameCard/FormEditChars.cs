@@ -430,7 +430,7 @@ namespace NameCard
                 FontInfo fi = new FontInfo();
 
                 fi.FamilyName = _cmbFontFamilyNames.Text;
-                fi.EmSizePoint = float.Parse(_txtFontSize.Text);
+                float.TryParse(_txtFontSize.Text, out fi.EmSizePoint);
 
                 fi.Style = FontStyle.Regular;
                 if (_chkFontBold.Checked) fi.Style |= FontStyle.Bold;

@@ -208,6 +208,10 @@ namespace NameCard
         protected override void OnDragDrop(DragEventArgs e)
         {
             string[] files = (string[])e.Data.GetData(FILEDROP);
+            if (!DisposeCard())
+            {
+                return;
+            }
             FileOpen(files[0]);
         }
         protected override void OnMouseDown(MouseEventArgs e)
@@ -326,6 +330,10 @@ namespace NameCard
         }
         private void _tsmNew_Click(object sender, EventArgs e)
         {
+            if (!DisposeCard())
+            {
+                return;
+            }
             _card = new Editor(this);
             EnableMenusOnLoad();
         }
@@ -350,6 +358,7 @@ namespace NameCard
                         {
                             return;
                         }
+                        _card.Dispose();
                     }
                     else
                     {
@@ -455,6 +464,7 @@ namespace NameCard
                 catch (IOException ex)
                 {
                     MessageBox.Show("ファイルに保存できません。\r\n\r\n" + ex.Message, "IOException", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
                 }
             }
             _setting.NameCardFilePath = _card.File.Directory.FullName;
@@ -467,6 +477,19 @@ namespace NameCard
         DialogResult MessageBoxConfirmDispose()
         {
             return MessageBox.Show("作業中のデータがあります。破棄しますか？", "データ喪失注意", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2);
+        }
+        // asks before unsaved work is discarded; false when the user keeps it
+        bool DisposeCard()
+        {
+            if (_card != null)
+            {
+                if (_tsmUndo.Enabled && DialogResult.Cancel == MessageBoxConfirmDispose())
+                {
+                    return false;
+                }
+                _card.Dispose();
+            }
+            return true;
         }
         private void EnableMenusInitial()
         {
@@ -912,6 +935,7 @@ namespace NameCard
                 file = new FileInfo(dlg.FileName);
             }
             BinaryFormatter bf = new BinaryFormatter();
+            bf.Binder = new KnownTypesBinder(typeof(SheetLayout), typeof(PaperSize), typeof(PaperKind));
             try
             {
                 using (FileStream f = file.OpenRead())
@@ -921,13 +945,11 @@ namespace NameCard
             }
             catch (IOException ex)
             {
-                TerminateFileOpening();
                 MessageBox.Show("ファイルの読み取りに失敗しました。\r\n\r\n" + ex.Message, "IOException", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
             catch (SerializationException ex)
             {
-                TerminateFileOpening();
                 MessageBox.Show("用紙レイアウトデータではありません。\r\n\r\n" + ex.Message, "SerializationException", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
@@ -935,6 +957,7 @@ namespace NameCard
             _setting.SheetLayoutFilePath = file.Directory.FullName;
 
             EnableMenusOnLoad();
+            EnableUndo();
         }
 
         private void _tsmPrintSheets_Click(object sender, EventArgs e)

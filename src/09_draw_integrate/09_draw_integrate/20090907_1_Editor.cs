@@ -64,7 +64,9 @@ namespace NameCard
 		private FormMain _drawsurface;
 		private List<GraphicItem> _selecteditems = new List<GraphicItem>();
 		private Stack<byte[]> _undolist = new Stack<byte[]>();
-		private IFormatter _formatter = new BinaryFormatter();
+		private IFormatter _formatter = new BinaryFormatter() { Binder = new KnownTypesBinder(typeof(NameCard), typeof(List<GraphicItem>),
+			typeof(GraphicItem), typeof(Characters), typeof(BitmapImage), typeof(GroupedItem), typeof(UndoPackage),
+			typeof(FontInfo), typeof(FontStyle), typeof(Color), typeof(PointF), typeof(SizeF), typeof(Bitmap)) };
 		#endregion
 
 		public Editor(FormMain drawsurface)
