@@ -350,20 +350,9 @@ namespace NameCard
                 {
                     return;
                 }
-                if (_card != null)
+                if (!DisposeCard())
                 {
-                    if (_tsmUndo.Enabled)
-                    {
-                        if (DialogResult.Cancel == MessageBoxConfirmDispose())
-                        {
-                            return;
-                        }
-                        _card.Dispose();
-                    }
-                    else
-                    {
-                        _card.Dispose();
-                    }
+                    return;
                 }
                 FileOpen(dlg.FileName);
             }

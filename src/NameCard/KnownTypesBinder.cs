@@ -16,9 +16,10 @@ namespace NameCard
 
         public override Type BindToType(string assemblyName, string typeName)
         {
+            string name = WithoutVersion(typeName);
             foreach (Type t in _types)
             {
-                if (WithoutVersion(t.FullName) == WithoutVersion(typeName))
+                if (WithoutVersion(t.FullName) == name)
                 {
                     return t;
                 }
