@@ -38,7 +38,7 @@ namespace NameCard
             this._lblPositionLeft = new System.Windows.Forms.Label();
             this._lblPositionTop = new System.Windows.Forms.Label();
             this._lblWidth = new System.Windows.Forms.Label();
-            this._ldlHeight = new System.Windows.Forms.Label();
+            this._lblHeight = new System.Windows.Forms.Label();
             this._txtHeight = new System.Windows.Forms.TextBox();
             this._btnFileRead = new System.Windows.Forms.Button();
             this._pctImage = new System.Windows.Forms.PictureBox();
@@ -151,15 +151,15 @@ namespace NameCard
             this._lblWidth.TabIndex = 15;
             this._lblWidth.Text = "幅";
             // 
-            // _ldlHeight
+            // _lblHeight
             // 
-            this._ldlHeight.AutoSize = true;
-            this._ldlHeight.Font = new System.Drawing.Font("メイリオ", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-            this._ldlHeight.Location = new System.Drawing.Point(424, 40);
-            this._ldlHeight.Name = "_ldlHeight";
-            this._ldlHeight.Size = new System.Drawing.Size(32, 18);
-            this._ldlHeight.TabIndex = 16;
-            this._ldlHeight.Text = "高さ";
+            this._lblHeight.AutoSize = true;
+            this._lblHeight.Font = new System.Drawing.Font("メイリオ", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this._lblHeight.Location = new System.Drawing.Point(424, 40);
+            this._lblHeight.Name = "_lblHeight";
+            this._lblHeight.Size = new System.Drawing.Size(32, 18);
+            this._lblHeight.TabIndex = 16;
+            this._lblHeight.Text = "高さ";
             // 
             // _txtHeight
             // 
@@ -204,7 +204,7 @@ namespace NameCard
             this.Controls.Add(this._pctImage);
             this.Controls.Add(this._btnFileRead);
             this.Controls.Add(this._txtHeight);
-            this.Controls.Add(this._ldlHeight);
+            this.Controls.Add(this._lblHeight);
             this.Controls.Add(this._lblWidth);
             this.Controls.Add(this._lblPositionTop);
             this.Controls.Add(this._lblPositionLeft);
@@ -239,7 +239,7 @@ namespace NameCard
         private System.Windows.Forms.Button _btnOk;
         private System.Windows.Forms.Button _btnCancel;
         private System.Windows.Forms.Label _lblWidth;
-        private System.Windows.Forms.Label _ldlHeight;
+        private System.Windows.Forms.Label _lblHeight;
         private System.Windows.Forms.TextBox _txtHeight;
         private System.Windows.Forms.Button _btnFileRead;
         private System.Windows.Forms.PictureBox _pctImage;

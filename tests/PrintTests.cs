@@ -71,7 +71,7 @@ public class PrintTests
         {
             Bitmap page = Print(f, "_tsmPrintASheet", Ui.Ok<FormEditSheet>(d =>
             {
-                Assert.Equal(PaperKind.A4, d.Size);
+                Assert.Equal(PaperKind.A4, d.SheetSize);
                 d.M = 2;
                 d.N = 3;
                 d.MarginLeft = 10f;
@@ -123,7 +123,7 @@ public class PrintTests
         using (FormMain f = Ui.Main())
         {
             Ui.Answer(() => Ui.Click(f, "_tsmPrintASheet"),
-                Ui.Ok<FormEditSheet>(d => { d.Size = PaperKind.Letter; d.M = 3; d.N = 4; d.MarginTop = 7.5f; d.IntervalH = 60f; }),
+                Ui.Ok<FormEditSheet>(d => { d.SheetSize = PaperKind.Letter; d.M = 3; d.N = 4; d.MarginTop = 7.5f; d.IntervalH = 60f; }),
                 d => d.DialogResult = DialogResult.Cancel);
             Ui.Answer(() => Ui.Click(f, "_tsmSheetLayoutSave"), Ui.File(path));
             Ui.Card(f).SaveAs(new FileInfo(Path.Combine(dir, "card.nmc")));

@@ -128,7 +128,7 @@ namespace NameCard
             e.Handled = true;
         }
 
-        public PaperKind Size
+        public PaperKind SheetSize
         {
             get { return (PaperKind)_cmbSheetSize.SelectedItem; }
             set { _cmbSheetSize.SelectedItem = value; }

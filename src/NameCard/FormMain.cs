@@ -688,13 +688,13 @@ namespace NameCard
         private void _tsmEditImage_Click(object sender, EventArgs e)
         {
             Bitmap orgPic;
-            SizeF siz;
+            SizeF size;
             PointF pos;
-            _card.GetSelectedImage(out orgPic, out siz, out pos);
+            _card.GetSelectedImage(out orgPic, out size, out pos);
             using (FormEditImage dlg = new FormEditImage())
             {
                 dlg.Image = orgPic;
-                dlg.ImageSize = siz;
+                dlg.ImageSize = size;
                 dlg.ImagePosition = pos;
                 if (dlg.ShowDialog() == DialogResult.OK)
                 {
@@ -818,7 +818,7 @@ namespace NameCard
             }
             using (FormEditSheet dlg = new FormEditSheet())
             {
-                dlg.Size = _sheetlayout.Size.Kind;
+                dlg.SheetSize = _sheetlayout.Size.Kind;
                 dlg.MarginLeft = _sheetlayout.MarginLeftmm;
                 dlg.MarginTop = _sheetlayout.MarginTopmm;
                 dlg.M = _sheetlayout.M;
@@ -830,7 +830,7 @@ namespace NameCard
                 {
                     return;
                 }
-                _sheetlayout.Size.RawKind = (int)dlg.Size;
+                _sheetlayout.Size.RawKind = (int)dlg.SheetSize;
                 _sheetlayout.MarginLeftmm = dlg.MarginLeft;
                 _sheetlayout.MarginTopmm = dlg.MarginTop;
                 _sheetlayout.M = dlg.M;

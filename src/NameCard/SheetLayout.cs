@@ -16,7 +16,7 @@ namespace NameCard
         [NonSerialized]
         FileInfo _file; // file which the data were loaded from or will be stored in
 
-        PaperSize _size; // only PaperSizeKind.A4 is available. this prepared for future versions
+        PaperSize _size; // only PaperKind.A4 is available. this prepared for future versions
 
         float _mgnleft = 14; // (mm)
         float _mgntop = 11;  //
