@@ -26,8 +26,6 @@ namespace NameCard
         const float MM_INCH = 25.4f;
         const float MM_INCH100TH = 0.254f;
 
-        const string FILEDROP = "FileDrop";
-
         int _lastxp = -1;
         int _lastyp = -1;
 
@@ -185,11 +183,11 @@ namespace NameCard
         protected override void OnDragOver(DragEventArgs e)
         {
             e.Effect = DragDropEffects.None;
-            if (!e.Data.GetDataPresent(FILEDROP))
+            if (!e.Data.GetDataPresent(DataFormats.FileDrop))
             {
                 return;
             }
-            String[] files = (String[])e.Data.GetData(FILEDROP);
+            String[] files = (String[])e.Data.GetData(DataFormats.FileDrop);
             if (files.Length > 1)
             {
                 return;
@@ -207,7 +205,7 @@ namespace NameCard
         }
         protected override void OnDragDrop(DragEventArgs e)
         {
-            string[] files = (string[])e.Data.GetData(FILEDROP);
+            string[] files = (string[])e.Data.GetData(DataFormats.FileDrop);
             if (!DisposeCard())
             {
                 return;
@@ -342,7 +340,7 @@ namespace NameCard
             using (OpenFileDialog dlg = new OpenFileDialog())
             {
                 dlg.InitialDirectory = (_setting.NameCardFilePath.Length == 0) ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) : _setting.NameCardFilePath;
-                dlg.Filter = "名刺データ (*.nmc)|*.nmc|すべてのファイル (*.*)|*.*";
+                dlg.Filter = Editor.FileFilter;
                 dlg.CheckPathExists = true;
                 dlg.CheckFileExists = true;
                 dlg.RestoreDirectory = true;
@@ -437,7 +435,7 @@ namespace NameCard
                 {
                     dlg.FileName = _card.File.Name;
                 }
-                dlg.Filter = "名刺データ (*.nmc)|*.nmc|すべてのファイル (*.*)|*.*";
+                dlg.Filter = Editor.FileFilter;
                 dlg.OverwritePrompt = true;
                 dlg.CreatePrompt = false;
                 dlg.AddExtension = true;
@@ -881,7 +879,7 @@ namespace NameCard
                 {
                     dlg.FileName = _sheetlayout.File.Name;
                 }
-                dlg.Filter = "用紙レイアウトデータ (*.sly)|*.sly|すべてのファイル (*.*)|*.*";
+                dlg.Filter = SheetLayout.FileFilter;
                 dlg.OverwritePrompt = true;
                 dlg.CreatePrompt = false;
                 dlg.AddExtension = true;
@@ -913,7 +911,7 @@ namespace NameCard
             using (OpenFileDialog dlg = new OpenFileDialog())
             {
                 dlg.InitialDirectory = (_setting.SheetLayoutFilePath.Length == 0) ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) : _setting.SheetLayoutFilePath;
-                dlg.Filter = "用紙レイアウトデータ (*.sly)|*.sly|すべてのファイル (*.*)|*.*";
+                dlg.Filter = SheetLayout.FileFilter;
                 dlg.CheckPathExists = true;
                 dlg.CheckFileExists = true;
                 dlg.RestoreDirectory = true;
