@@ -154,15 +154,14 @@ namespace NameCard
 
         private void TextBox_Enter(object sender, EventArgs e)
         {
-            TextBox tb = (TextBox)sender;
-            tb.SelectAll();
+            ((TextBox)sender).SelectAll();
         }
 
         private void TextBox_KeyPress(object sender, KeyPressEventArgs e)
         {
             if ('0' <= e.KeyChar && e.KeyChar <= '9') { return; }
             if (e.KeyChar == '.' && ((TextBox)sender).Text.IndexOf('.') < 0) { return; }
-            if (e.KeyChar == 0x08) { return; }
+            if (e.KeyChar == '\b') { return; }
 
             e.Handled = true;
         }
@@ -224,9 +223,9 @@ namespace NameCard
                 return;
             }
 
-            float aspect = (float)bmp.Width / (float)bmp.Height;
+            float aspect = (float)bmp.Width / bmp.Height;
 
-            if (aspect > (float)MAX_WIDTH / (float)MAX_HEIGHT)
+            if (aspect > (float)MAX_WIDTH / MAX_HEIGHT)
             {
                 this._pctImage.Width = MAX_WIDTH;
                 this._pctImage.Height = (int)(MAX_WIDTH / aspect);

@@ -427,7 +427,6 @@ namespace NameCard
     [Serializable]
     internal class NameCard : IDisposable
     {
-        [NonSerialized]
         private const string CLASS_NAME = "NameCard";
 
         private SizeF _sizemm;

@@ -494,7 +494,7 @@ namespace NameCard
 			}
 
 			this.PushToUndoList();
-			GroupedItem g = ((GroupedItem)_selecteditems[0]);
+			GroupedItem g = (GroupedItem)_selecteditems[0];
 			_selecteditems.Clear();
 			foreach (GraphicItem item in g)
 			{

@@ -382,7 +382,7 @@ namespace NameCard
 
             if (e.KeyChar == '.' && ((TextBox)sender).Text.IndexOf('.') < 0) return; 
 
-            if (e.KeyChar == (char)8) return;    // back space
+            if (e.KeyChar == '\b') return;    // back space
 
             e.Handled = true;
         }

@@ -595,7 +595,7 @@ namespace NameCard
         }
         public void EnableUndo()
         {
-            _tsmUndo.Enabled = (_card.UndoListCount == 0) ? false : true;
+            _tsmUndo.Enabled = _card.UndoListCount != 0;
         }
 
         private void _tsmUndo_Click(object sender, EventArgs e)
@@ -1002,7 +1002,7 @@ namespace NameCard
             string exepath = Application.ExecutablePath;
             Assembly asm = Assembly.GetExecutingAssembly();
             Version ver = asm.GetName().Version;
-            string bits = "(" + ((IntPtr.Size * 8).ToString() + "bit)");
+            string bits = "(" + (IntPtr.Size * 8).ToString() + "bit)";
             string runon = Environment.Version.ToString() + " " + bits;
             string msg = String.Format("名刺エディタ Assembly version : {0}\r\n\r\n問合せ先 : 山田花子\r\ne-mail : support@mail.example\r\nURL : http://www.example/namecardeditor.htm\r\n\r\nExecutable path : \r\n{1}\r\n\r\nRunning on : .Net Framework {2}", ver.ToString(), exepath, runon);
             MessageBox.Show(msg, "名刺エディタについて", MessageBoxButtons.OK, MessageBoxIcon.Information);

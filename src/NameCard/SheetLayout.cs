@@ -10,7 +10,6 @@ namespace NameCard
     [Serializable]
     class SheetLayout
     {
-        [NonSerialized]
         public const string FileFilter = "用紙レイアウトデータ (*.sly)|*.sly|すべてのファイル (*.*)|*.*";
 
         [NonSerialized]
