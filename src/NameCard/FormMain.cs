@@ -262,21 +262,9 @@ namespace NameCard
             base.OnClosing(e);
             _setting.Save();
 
-            if (_card == null)
+            if (!DisposeCard())
             {
-                return;
-            }
-            if (_tsmUndo.Enabled)
-            {
-                if (MessageBoxConfirmDispose() == DialogResult.Cancel)
-                {
-                    e.Cancel = true;
-                    return;
-                }
-            }
-            else
-            {
-                _card.Dispose();
+                e.Cancel = true;
             }
         }
         private void _cmsMain_Opening(object sender, CancelEventArgs e)
