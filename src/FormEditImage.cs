@@ -139,6 +139,10 @@ namespace NameCard
                                     MessageBoxButtons.OK,
                                     MessageBoxIcon.Error);
 
+                    if (this._pctImage.Image != null)
+                    {
+                        this._pctImage.Image.Dispose();
+                    }
                     this._pctImage.Image = null;
 
                     return;
@@ -147,6 +151,10 @@ namespace NameCard
 
             this.AdjustDrawSize(image);
 
+            if (this._pctImage.Image != null)
+            {
+                this._pctImage.Image.Dispose();
+            }
             this._pctImage.Image = image;
             this._txtHeight.Text = (image.Size.Height / image.VerticalResolution * MM_INCH).ToString("0.00");
             this._txtWidth.Text = (image.Size.Width / image.HorizontalResolution * MM_INCH).ToString("0.00");

@@ -43,17 +43,21 @@ public class ImageTests
     {
         using (FormMain f = Ui.Main())
         {
-            string w = null, h = null;
+            string w = null, h = null, png = Png();
+            Bitmap first = null;
             Ui.Answer(() => Ui.Click(f, "_tsmInsertImage"),
                 d =>
                 {
+                    Ui.Click(d, "_btnFileRead");
+                    first = ((FormEditImage)d).Image;
                     Ui.Click(d, "_btnFileRead");
                     w = Ui.Get<TextBox>(d, "_txtWidth").Text;
                     h = Ui.Get<TextBox>(d, "_txtHeight").Text;
                     ((FormEditImage)d).ImagePosition = new PointF(3f, 4f);
                     Ui.Click(d, "_btnOk");
                 },
-                Ui.File(Png()));
+                Ui.File(png), Ui.File(png));
+            Assert.Throws<System.ArgumentException>(() => first.Width);
             Assert.Equal("10.00", w);
             Assert.Equal("10.00", h);
             GraphicItem item = Ui.Get<NameCard.NameCard>(Ui.Card(f), "_card")[0];
