@@ -80,6 +80,11 @@ public class FileTests
         {
             Ui.Call(f, "FileOpen", path);
             Assert.Equal(new PointF(30.5f, 20f), Ui.Pos(f, 1));
+            long length = new FileInfo(path).Length;
+            Ui.ClickAt(f, 31f, 21f);
+            Ui.Click(f, "_tsmDelete");
+            Ui.Answer(() => Ui.Click(f, "_tsmSave"));
+            Assert.True(new FileInfo(path).Length < length);
         }
     }
 

@@ -125,7 +125,9 @@ public class PrintTests
             Ui.Answer(() => Ui.Click(f, "_tsmPrintASheet"),
                 Ui.Ok<FormEditSheet>(d => { d.SheetSize = PaperKind.Letter; d.M = 3; d.N = 4; d.MarginTop = 7.5f; d.IntervalH = 60f; }),
                 d => d.DialogResult = DialogResult.Cancel);
-            Ui.Answer(() => Ui.Click(f, "_tsmSheetLayoutSave"), Ui.File(path));
+            File.WriteAllBytes(path, new byte[8192]);
+            Ui.Answer(() => Ui.Click(f, "_tsmSheetLayoutSave"), Ui.File(path), Ui.Message(new List<string>()));
+            Assert.True(new FileInfo(path).Length < 8192);
             Ui.Card(f).SaveAs(new FileInfo(Path.Combine(dir, "card.nmc")));
             f.Close();
         }

@@ -174,7 +174,7 @@ namespace NameCard
 				throw new ObjectDisposedException(CLASS_NAME);
 			}
 
-			using (Stream fs = file.OpenWrite())
+			using (Stream fs = file.Create())
 			{
 				_formatter.Serialize(fs, _card);
 			}

@@ -880,7 +880,7 @@ namespace NameCard
             try
             {
                 BinaryFormatter bf = new BinaryFormatter();
-                using (FileStream f = file.OpenWrite())
+                using (FileStream f = file.Create())
                 {
                     bf.Serialize(f, _sheetlayout);
                 }
