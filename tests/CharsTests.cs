@@ -16,15 +16,18 @@ public class CharsTests
         {
             FontInfo offered = new FontInfo();
             string text = null;
+            Font shown = null;
             Ui.Answer(() => Ui.Click(f, "_tsmInsertCharacters"), Ui.Ok<FormEditChars>(d =>
             {
                 offered = d.CharsFont;
                 text = d.CharsText;
+                shown = Ui.Get<TextBox>(d, "_txtText").Font;
                 Ui.Get<CheckBox>(d, "_chkFontBold").Checked = true;
                 Ui.Get<TextBox>(d, "_txtFontSize").Text = "12";
                 d.CharsPosition = new PointF(5f, 7f);
             }));
             Assert.Equal("新規文字", text);
+            Assert.Throws<System.ArgumentException>(() => shown.ToHfont());
             Assert.True(offered == new FontInfo("ＭＳ 明朝", 9f, FontStyle.Regular, Color.Black));
             Characters c = Item(f);
             Assert.Equal("新規文字", c.Text);

@@ -368,6 +368,18 @@ namespace NameCard
                 return;
             }
 
+            try
+            {
+                CharsFont.CreateFont().Dispose();
+            }
+            catch (ArgumentException)
+            {
+                MessageBox.Show("このフォントは選ばれたスタイルに対応していません。",
+                    "入力エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
+
+                return;
+            }
+
             e.Cancel = false;
         }
 
@@ -404,17 +416,31 @@ namespace NameCard
 
         void _cmbFontFamilyNames_SelectedIndexChanged(object sender, EventArgs e)
         {
-            _txtText.Font = new Font(CharsFont.FamilyName, 16, CharsFont.Style);
+            ApplyFontToTextBox();
         }
 
         void _chkFont_CheckedChanged(object sender, EventArgs e)
         {
-            _txtText.Font = new Font(CharsFont.FamilyName, 16, CharsFont.Style);
+            ApplyFontToTextBox();
         }
 
         void ApplyFontToTextBox()
         {
-            _txtText.Font = new Font(CharsFont.FamilyName, 16, CharsFont.Style);
+            Font old = _txtText.Font;
+
+            try
+            {
+                _txtText.Font = new Font(CharsFont.FamilyName, 16, CharsFont.Style);
+            }
+            catch (ArgumentException)
+            {
+                return;    // the family has no face of this style
+            }
+
+            if (_txtText.IsHandleCreated)
+            {
+                old.Dispose();    // until its window is made, the text box may still measure its text with the old font
+            }
         }
 
         public string CharsText
@@ -456,7 +482,7 @@ namespace NameCard
 
                 _btnFontColor.BackColor = value.Color;
 
-                _txtText.Font = new Font(CharsFont.FamilyName, 16, CharsFont.Style);           
+                ApplyFontToTextBox();
             }
         }
 
